@@ -15,9 +15,7 @@ namespace UnityEngine {
 		public float width, height;
 	}
 
-	public class Object { }
-
-	public class GameObject : Object {
+	public class GameObject {
 		public string name;
 		public bool activeSelf = true;
 		public Transform transform;
@@ -44,7 +42,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public class Component : Object {
+	public class Component {
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
 
@@ -92,7 +90,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public class Sprite : Object { }
+	public class Sprite { }
 
 	public class WaitForSeconds {
 		public float seconds;
