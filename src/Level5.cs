@@ -66,9 +66,10 @@ using UnityEngine.Events;
 	public void BucketDrop(){
 		var _hit = engine.checkHit(Bucket,chickHit);
 		if(_hit == 1){
-			// On a hit the bucket is hidden and sent back at once. Set2 follows 2.1 s later
+			// On a hit the bucket is hidden, locked and sent back at once. Set2 follows 2.1 s later
 			// through water_anim.
 			engine.Visible(Bucket, false); 
+			engine.Drag(Bucket,false);
 			Bucket.transform.position = bucketPos;
 			engine.Visible(Arrow2, true);
 			engine.Animate(water_ani,"saucer_waterfill");	

@@ -29,6 +29,8 @@ public class Level5Tests {
 		Assert.Equal((0f, null, false), (Group(level.Bucket).alpha, level.chick_ani.state, Group(level.bags[0]).blocksRaycasts));
 		Program.Do("wait 0.1");
 		Assert.Equal((1f, "chick", 1f, true), (Group(level.Bucket).alpha, level.chick_ani.state, Group(level.Arrow3).alpha, Group(level.bags[0]).blocksRaycasts));
+		Program.Do("bucket 420 120");
+		Assert.Equal(1f, Group(level.Bucket).alpha);
 	}
 
 	[Fact]
