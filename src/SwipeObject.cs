@@ -10,14 +10,10 @@ public class SwipeObject : MonoBehaviour {
 	/// Sets x and y straight to the mouse's screen coordinates. z is kept.
 	/// </summary>
 	public void OnDrag () {
-	 	var x = Input.mousePosition.x;
 	 	Vector3 pos = transform.position;
-	 	pos.x = x;
+	 	pos.x = Input.mousePosition.x;
+	 	pos.y = Input.mousePosition.y;
 	 	transform.position = pos;
-		var y = Input.mousePosition.y;
-	 	Vector3 pos2 = transform.position;
-	 	pos2.y = y;
-	 	transform.position = pos2;		
 	}
 	
 	/// <summary>
