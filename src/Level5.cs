@@ -145,7 +145,7 @@ using UnityEngine.Events;
 	
 	//func for time
     public IEnumerator EndGame(float time) {
-        yield return new WaitForSeconds(3);
+        yield return new WaitForSeconds(time);
 
         // send event
         if( OnEndEvent != null ){
